@@ -90,9 +90,7 @@ namespace nt77
         {
             int iOffset = 0;        //读写数据的起始地址
             int iByteCount = 64;     //读写数据的字节数
-            byte[] bSendbuf = new byte[iByteCount]; //申请64字节的存放加密锁数据的空间
-
-            bSendbuf = Encoding.GetEncoding("gb2312").GetBytes(sStr);   //对须写入加密锁的数据进行编码
+            byte[] bSendbuf = Encoding.GetEncoding("gb2312").GetBytes(sStr);   //对须写入加密锁的数据进行编码
 
             Rtn = NT77.NT77.NTWrite(iOffset, iByteCount, bSendbuf);         //往加密锁写入数据
 
@@ -121,7 +119,7 @@ namespace nt77
             }
             else
             {
-                listBox1.Items.Add("读取数据成功数据为：" + Encoding.Default.GetString(bRevbuf)); ;//打印“读取成功”
+                listBox1.Items.Add("读取数据成功数据为：" + Encoding.Default.GetString(bRevbuf));//打印“读取成功”
             }
         }
 
